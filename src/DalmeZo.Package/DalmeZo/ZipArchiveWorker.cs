@@ -1,0 +1,79 @@
+using ICSharpCode.SharpZipLib.Zip;
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+
+namespace DalmeZo
+{
+    internal sealed class ZipArchiveWorker : IEvlefenAppZipClass
+    {
+
+        public static string CryptZip([In]String sourceDirectoryPath, [In] String subDirectoryPath, [In] String zipFilePath, [In] String password)
+        {
+
+            try
+            {
+                bool algResult = true;
+
+                FastZip fast = new FastZip();
+                fast.CreateEmptyDirectories = true;
+                fast.UseZip64 = UseZip64.Dynamic;
+                if (!string.IsNullOrEmpty(password))
+                {
+                    fast.Password = password;
+                }
+
+                // create top directory with subDirectoryPath
+                // move sourceDirectoryPath's file to top direcotry's file
+                MkSubDir(sourceDirectoryPath, subDirectoryPath);
+
+                fast.CreateZip(zipFilePath, sourceDirectoryPath, algResult, null, null);
+
+                return "ok";
+            }
+            catch (Exception ex)
+            {
+                return ex.Message;
+            }   
+        }
+        private static void MkSubDir(string sourceDirectoryPath, string subDirectoryPath)
+        {
+            string baseTarget = "\\" + subDirectoryPath + "\\";
+
+            string PreFixDir = sourceDirectoryPath + baseTarget;
+            Directory.CreateDirectory(PreFixDir);
+
+            string[] files = Directory.GetFiles(sourceDirectoryPath);
+            foreach (string fileposition in files)
+            {
+                string filenameex = System.IO.Path.GetFileName(fileposition);
+                System.IO.File.Move(fileposition, PreFixDir + filenameex);
+            }
+        }
+        public static string CryptUnzip([In] String zipFilePath, [In] String extractDirectoryPath, [In] String password)
+        {
+            try
+            {
+                string baseTarget = "";
+                FastZip fast = new FastZip();
+                fast.RestoreAttributesOnExtract = true;
+                fast.RestoreDateTimeOnExtract = true;
+                fast.CreateEmptyDirectories = true;
+                if (!string.IsNullOrEmpty(password))
+                {
+                    fast.Password = password;
+                }
+
+                fast.ExtractZip(zipFilePath, extractDirectoryPath, baseTarget);
+
+                return "ok";
+            }
+            catch (Exception ex)
+            {
+
+                return ex.Message;
+
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using ICSharpCode.SharpZipLib.Zip;
+
+namespace DalmeZo
+{
+    public sealed class EvlefenAppZip : IEvlefenAppZipClass
+    {
+    }
+}
