@@ -38,7 +38,7 @@ namespace DalmeZo
         }
         private static void MkSubDir(string sourceDirectoryPath, string subDirectoryPath)
         {
-            string baseTarget = "\\" + subDirectoryPath + "\\";
+            string baseTarget = Path.DirectorySeparatorChar + subDirectoryPath + Path.DirectorySeparatorChar;
 
             string PreFixDir = sourceDirectoryPath + baseTarget;
             Directory.CreateDirectory(PreFixDir);
