@@ -33,7 +33,7 @@ namespace DalmeZo.Tests
             {
                 ZipEntry[] files = archive.Cast<ZipEntry>().Where(entry => entry.IsFile).ToArray();
                 Assert.Equal(new[] { "inner/b.txt", "top/a.txt" }, files.Select(entry => entry.Name).OrderBy(name => name));
-                Assert.All(files, entry => Assert.True(entry.IsCrypted));
+                Assert.All(files, entry => Assert.True(entry.IsCrypted && entry.AESKeySize == 256));
             }
         }
 

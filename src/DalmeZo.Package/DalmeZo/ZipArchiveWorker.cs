@@ -21,6 +21,7 @@ namespace DalmeZo
                 if (!string.IsNullOrEmpty(password))
                 {
                     fast.Password = password;
+                    fast.EntryFactory = new AesEntryFactory();
                 }
 
                 // create top directory with subDirectoryPath
@@ -73,6 +74,17 @@ namespace DalmeZo
 
                 return ex.Message;
 
+            }
+        }
+
+        // makes each file entry AES-256 encrypted instead of the weak legacy zip encryption
+        private sealed class AesEntryFactory : ZipEntryFactory, IEntryFactory
+        {
+            ZipEntry IEntryFactory.MakeFileEntry(string fileName)
+            {
+                ZipEntry entry = base.MakeFileEntry(fileName);
+                entry.AESKeySize = 256;
+                return entry;
             }
         }
     }
