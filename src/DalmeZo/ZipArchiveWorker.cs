@@ -13,7 +13,7 @@ namespace DalmeZo
 
             try
             {
-                bool algResult = true;
+                bool recurse = true;
 
                 FastZip fast = new FastZip();
                 fast.CreateEmptyDirectories = true;
@@ -28,7 +28,7 @@ namespace DalmeZo
                 // move sourceDirectoryPath's file to top direcotry's file
                 MkSubDir(sourceDirectoryPath, subDirectoryPath);
 
-                fast.CreateZip(zipFilePath, sourceDirectoryPath, algResult, null, null);
+                fast.CreateZip(zipFilePath, sourceDirectoryPath, recurse, null, null);
 
                 return "ok";
             }
@@ -45,17 +45,17 @@ namespace DalmeZo
             Directory.CreateDirectory(PreFixDir);
 
             string[] files = Directory.GetFiles(sourceDirectoryPath);
-            foreach (string fileposition in files)
+            foreach (string filePath in files)
             {
-                string filenameex = System.IO.Path.GetFileName(fileposition);
-                System.IO.File.Move(fileposition, PreFixDir + filenameex);
+                string fileName = Path.GetFileName(filePath);
+                File.Move(filePath, PreFixDir + fileName);
             }
         }
         public static string CryptUnzip([In] String zipFilePath, [In] String extractDirectoryPath, [In] String password)
         {
             try
             {
-                string baseTarget = "";
+                string fileFilter = "";
                 FastZip fast = new FastZip();
                 fast.RestoreAttributesOnExtract = true;
                 fast.RestoreDateTimeOnExtract = true;
@@ -65,7 +65,7 @@ namespace DalmeZo
                     fast.Password = password;
                 }
 
-                fast.ExtractZip(zipFilePath, extractDirectoryPath, baseTarget);
+                fast.ExtractZip(zipFilePath, extractDirectoryPath, fileFilter);
 
                 return "ok";
             }
